@@ -10,20 +10,19 @@ namespace FT.GenericBL
         }
 
         /// <summary>
-        /// A phone: its user agent says "Mobile" (Android phones, iPhone) or "Phone".
+        /// A phone: its user agent says "Mobile", as Android phones' and the iPhone's do.
         /// </summary>
         public static bool IsMobileDevice()
         {
-            return UserAgent.Contains("Mobile") || UserAgent.Contains("Phone");
+            return UserAgent.Contains("Mobile");
         }
 
         /// <summary>
-        /// A tablet: an iPad, a user agent that says "Tablet", or Android without "Mobile".
+        /// A tablet: an iPad, or Android without "Mobile".
         /// </summary>
         public static bool IsTabletDevice()
         {
-            return UserAgent.Contains("iPad") || UserAgent.Contains("Tablet")
-                || (UserAgent.Contains("Android") && !UserAgent.Contains("Mobile"));
+            return UserAgent.Contains("iPad") || (UserAgent.Contains("Android") && !UserAgent.Contains("Mobile"));
         }
 
         /// <summary>
