@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net.Mail;
 using System.Text;
 using System.Web.UI;
@@ -92,19 +94,10 @@ public class FTReportGridUC : System.Web.UI.UserControl
     /// </summary>
     public void ExportReportGrid(StringWriter objWriter, DataTable dtReport, string strName)
     {
-        StringBuilder sbCSV = new StringBuilder();
-        foreach (DataColumn dcReport in dtReport.Columns)
-        {
-            sbCSV.Append(dcReport.Ordinal > 0 ? "," : "").Append(CSVField(dcReport.ColumnName));
-        }
-        sbCSV.Append("\r\n");
+        StringBuilder sbCSV = new StringBuilder(CSVLine(dtReport.Columns.Cast<DataColumn>().Select(dc => dc.ColumnName)));
         foreach (DataRow drReport in dtReport.Rows)
         {
-            for (int i = 0; i < dtReport.Columns.Count; i++)
-            {
-                sbCSV.Append(i > 0 ? "," : "").Append(CSVField(drReport[i].ToString()));
-            }
-            sbCSV.Append("\r\n");
+            sbCSV.Append(CSVLine(drReport.ItemArray));
         }
         Response.Clear();
         Response.ContentType = "text/csv";
@@ -115,9 +108,12 @@ public class FTReportGridUC : System.Web.UI.UserControl
         Context.ApplicationInstance.CompleteRequest();
     }
 
-    private static string CSVField(string strValue)
+    /// <summary>
+    /// One CSV line: each value quoted, its quotes doubled.
+    /// </summary>
+    private static string CSVLine(IEnumerable<object> objValues)
     {
-        return "\"" + strValue.Replace("\"", "\"\"") + "\"";
+        return string.Join(",", objValues.Select(o => "\"" + o.ToString().Replace("\"", "\"\"") + "\"")) + "\r\n";
     }
 
     /// <summary>
