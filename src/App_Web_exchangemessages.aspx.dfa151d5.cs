@@ -464,60 +464,96 @@ using System.IO;
         /// <summary>
         /// Each link handler queries its own fixed segment id. It saves that id in ViewState so
         /// that later paging, export and e-mail re-query the same segment, and it sets the caption.
-        /// The hour count is the field value, which is 1 at this point in the request.
+        /// The hour count is the field value, which is 1 at this point in the request. A failure, such
+        /// as a click once the session has ended, is logged and the page still renders.
         /// </summary>
         protected void lnkNseCash_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 1, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 1, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
-            this.ViewState["_intLastExchangeID"] = 1; //for NSE CASH... 
-            lblExchMsg.Text = "NSE CASH".ToString();          
+                this.ViewState["_intLastExchangeID"] = 1; //for NSE CASH... 
+                lblExchMsg.Text = "NSE CASH".ToString();          
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNseCash_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkNseDer_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 2, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 2, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
          
-            this.ViewState["_intLastExchangeID"] = 2; //for NSE DERIVATIVES...
-            lblExchMsg.Text = "NSE DERIVATIVES".ToString();   
+                this.ViewState["_intLastExchangeID"] = 2; //for NSE DERIVATIVES...
+                lblExchMsg.Text = "NSE DERIVATIVES".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNseDer_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkBseCash_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 8, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 8, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
-            this.ViewState["_intLastExchangeID"] = 8; //for BSE CASH...
-            lblExchMsg.Text = "BSE CASH".ToString();   
+                this.ViewState["_intLastExchangeID"] = 8; //for BSE CASH...
+                lblExchMsg.Text = "BSE CASH".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkBseCash_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkBseDer_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 4, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 4, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
-            this.ViewState["_intLastExchangeID"] = 4; //for BSE DERIVATIVES...
-            lblExchMsg.Text = "BSE DERIVATIVES".ToString();   
+                this.ViewState["_intLastExchangeID"] = 4; //for BSE DERIVATIVES...
+                lblExchMsg.Text = "BSE DERIVATIVES".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkBseDer_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkMcxFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 16; //for MCX...
-            lblExchMsg.Text = "MCX".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 16; //for MCX...
+                lblExchMsg.Text = "MCX".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkMcxFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         /// <summary>
@@ -525,23 +561,37 @@ using System.IO;
         /// </summary>
         protected void lnkDGCXFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 65536, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 65536; //for DGCX...
-            lblExchMsg.Text = "DGCX".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 65536, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 65536; //for DGCX...
+                lblExchMsg.Text = "DGCX".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkDGCXFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkBFXFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 262144, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 262144, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
 
-            this.ViewState["_intLastExchangeID"] = 262144; //for BFX...
-            lblExchMsg.Text = "BFX".ToString();   
+                this.ViewState["_intLastExchangeID"] = 262144; //for BFX...
+                lblExchMsg.Text = "BFX".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkBFXFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         /// <summary>
@@ -550,33 +600,54 @@ using System.IO;
         /// </summary>
         protected void lnkNSEOTS_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 536870912, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 536870912, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
 
-            this.ViewState["_intLastExchangeID"] = 536870912; //for NSE-OTS...
-            lblExchMsg.Text = "NSE-OTS".ToString();
+                this.ViewState["_intLastExchangeID"] = 536870912; //for NSE-OTS...
+                lblExchMsg.Text = "NSE-OTS".ToString();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNSEOTS_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkUCXFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 32768, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 32768; //for UCX...
-            lblExchMsg.Text = "UCX".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 32768, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 32768; //for UCX...
+                lblExchMsg.Text = "UCX".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkUCXFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkNCDEXFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 64, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 64; //for NCDEX...
-            lblExchMsg.Text = "NCDEX".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 64, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 64; //for NCDEX...
+                lblExchMsg.Text = "NCDEX".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNCDEXFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         /// <summary>
@@ -585,51 +656,86 @@ using System.IO;
         /// </summary>
         protected void lnkMCXSXCurFut_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 1024, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 1024; //for MCXSXCur...
-            lblExchMsg.Text = "MSE".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 1024, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 1024; //for MCXSXCur...
+                lblExchMsg.Text = "MSE".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkMCXSXCurFut_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkNSECDS_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 2048, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 2048; //for NSECDS...
-            lblExchMsg.Text = "NSECDS".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 2048, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 2048; //for NSECDS...
+                lblExchMsg.Text = "NSECDS".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNSECDS_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkMCXSXEq_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 512, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 512; //for MCXSXEq...
-            lblExchMsg.Text = "MSE CASH".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 512, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 512; //for MCXSXEq...
+                lblExchMsg.Text = "MSE CASH".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkMCXSXEq_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkMCXSXFao_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 4096, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 4096; //for MCXSXFao...
-            lblExchMsg.Text = "MSE DERIVATIVES".ToString();   
+            try
+            {
+                DataTable dtExchMsgs = null;
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 4096, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 4096; //for MCXSXFao...
+                lblExchMsg.Text = "MSE DERIVATIVES".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkMCXSXFao_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkDSEEQ_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 8192, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 8192; //for DSEEQ...
-            lblExchMsg.Text = "DSE".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 8192, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 8192; //for DSEEQ...
+                lblExchMsg.Text = "DSE".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkDSEEQ_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         /// <summary>
@@ -638,21 +744,35 @@ using System.IO;
         /// </summary>
         protected void lnkNMCEFUT_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16384, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 16384; //for NMCEFUT...
-            lblExchMsg.Text = "BSECOMM".ToString();   
+            try
+            {
+                DataTable dtExchMsgs = null;
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16384, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 16384; //for NMCEFUT...
+                lblExchMsg.Text = "BSECOMM".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNMCEFUT_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
 
         protected void lnkNSELSpt_Click(object sender, EventArgs e)
         {
-            DataTable dtExchMsgs = null;
+            try
+            {
+                DataTable dtExchMsgs = null;
 
-            dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 256, _intLastNoOfHours, 0);
-            FTReportGridUC1.BindReportGrid(dtExchMsgs);
-            this.ViewState["_intLastExchangeID"] = 256; //for NSELSpt...
-            lblExchMsg.Text = "NSEL".ToString();   
+                dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 256, _intLastNoOfHours, 0);
+                FTReportGridUC1.BindReportGrid(dtExchMsgs);
+                this.ViewState["_intLastExchangeID"] = 256; //for NSELSpt...
+                lblExchMsg.Text = "NSEL".ToString();   
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.WriteLog("ExchangeMessages.aspx", "lnkNSELSpt_Click", GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            }
         }
         
         #endregion

@@ -20,10 +20,15 @@ public class ExchangeMessagesTests
     static readonly string LogPath = Path.Combine(Root, "App_Data/ErrorLog.txt");
     static readonly string MailPath = Path.Combine(Root, "run/mail/new");
 
-    readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })
-        { BaseAddress = new Uri("http://127.0.0.1:8080/") };
+    readonly CookieContainer cookies = new CookieContainer();
+    readonly HttpClient client;
     readonly Dictionary<string, string> typed = new Dictionary<string, string>();
     string page;
+
+    public ExchangeMessagesTests()
+    {
+        client = new HttpClient(new HttpClientHandler { CookieContainer = cookies }) { BaseAddress = new Uri("http://127.0.0.1:8080/") };
+    }
 
     [Fact]
     public async Task ListMode_ListsTheMasksSegmentsAndShowsTheChosenOnesMessagesOfTheWindow()
@@ -74,7 +79,7 @@ public class ExchangeMessagesTests
     }
 
     [Fact]
-    public async Task LinkMode_GridToolBeforeAnyLinkClick_LogsTheErrorAndStillRenders()
+    public async Task LinkMode_GridToolBeforeAnyLinkClickOrALinkClickOnceTheSessionHasEnded_LogsTheErrorAndStillRenders()
     {
         await SignIn(1);
         page = await client.GetStringAsync("ExchangeMessages.aspx?iFlag=0");
@@ -83,6 +88,11 @@ public class ExchangeMessagesTests
         Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
         Assert.Contains("id=\"lnkNseCash\"", page);
         Assert.Contains("BindExchangeMessages: System.NullReferenceException", LogSince(logLength));
+        cookies.GetCookies(client.BaseAddress)["ASP.NET_SessionId"].Expired = true;
+        logLength = LogLength();
+        await Post("__EVENTTARGET", "lnkNseCash");
+        Assert.Contains("id=\"lnkNseCash\"", page);
+        Assert.Contains("lnkNseCash_Click: System.NullReferenceException", LogSince(logLength));
     }
 
     [Fact]
