@@ -63,7 +63,7 @@ using System.IO;
         {
             get
             {
-                return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
+                return (global::System.Web.Profile.DefaultProfile)this.Context.Profile;
             }
         }
 
@@ -71,7 +71,7 @@ using System.IO;
         {
             get
             {
-                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+                return (global::ASP.global_asax)this.Context.ApplicationInstance;
             }
         }
         #endregion
@@ -137,7 +137,7 @@ using System.IO;
                 {
                     if (Request.QueryString["iFlag"]!=null)
                     {
-                        strFlag = HttpUtility.HtmlDecode(Request.QueryString["iFlag"].ToString()).Trim();
+                        strFlag = HttpUtility.HtmlDecode(Request.QueryString["iFlag"]).Trim();
                     }
                     
                     // In link mode only the link panel is shown. The segment then comes from the
@@ -477,7 +477,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
                 this.ViewState["_intLastExchangeID"] = 1; //for NSE CASH... 
-                lblExchMsg.Text = "NSE CASH".ToString();          
+                lblExchMsg.Text = "NSE CASH";          
             }
             catch (Exception ex)
             {
@@ -495,7 +495,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
          
                 this.ViewState["_intLastExchangeID"] = 2; //for NSE DERIVATIVES...
-                lblExchMsg.Text = "NSE DERIVATIVES".ToString();   
+                lblExchMsg.Text = "NSE DERIVATIVES";   
             }
             catch (Exception ex)
             {
@@ -513,7 +513,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
                 this.ViewState["_intLastExchangeID"] = 8; //for BSE CASH...
-                lblExchMsg.Text = "BSE CASH".ToString();   
+                lblExchMsg.Text = "BSE CASH";   
             }
             catch (Exception ex)
             {
@@ -531,7 +531,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
             
                 this.ViewState["_intLastExchangeID"] = 4; //for BSE DERIVATIVES...
-                lblExchMsg.Text = "BSE DERIVATIVES".ToString();   
+                lblExchMsg.Text = "BSE DERIVATIVES";   
             }
             catch (Exception ex)
             {
@@ -548,7 +548,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 16; //for MCX...
-                lblExchMsg.Text = "MCX".ToString();   
+                lblExchMsg.Text = "MCX";   
             }
             catch (Exception ex)
             {
@@ -568,7 +568,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 65536, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 65536; //for DGCX...
-                lblExchMsg.Text = "DGCX".ToString();   
+                lblExchMsg.Text = "DGCX";   
             }
             catch (Exception ex)
             {
@@ -586,7 +586,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
 
                 this.ViewState["_intLastExchangeID"] = 262144; //for BFX...
-                lblExchMsg.Text = "BFX".ToString();   
+                lblExchMsg.Text = "BFX";   
             }
             catch (Exception ex)
             {
@@ -608,7 +608,7 @@ using System.IO;
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
 
                 this.ViewState["_intLastExchangeID"] = 536870912; //for NSE-OTS...
-                lblExchMsg.Text = "NSE-OTS".ToString();
+                lblExchMsg.Text = "NSE-OTS";
             }
             catch (Exception ex)
             {
@@ -625,7 +625,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 32768, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 32768; //for UCX...
-                lblExchMsg.Text = "UCX".ToString();   
+                lblExchMsg.Text = "UCX";   
             }
             catch (Exception ex)
             {
@@ -642,7 +642,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 64, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 64; //for NCDEX...
-                lblExchMsg.Text = "NCDEX".ToString();   
+                lblExchMsg.Text = "NCDEX";   
             }
             catch (Exception ex)
             {
@@ -663,7 +663,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 1024, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 1024; //for MCXSXCur...
-                lblExchMsg.Text = "MSE".ToString();   
+                lblExchMsg.Text = "MSE";   
             }
             catch (Exception ex)
             {
@@ -680,7 +680,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 2048, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 2048; //for NSECDS...
-                lblExchMsg.Text = "NSECDS".ToString();   
+                lblExchMsg.Text = "NSECDS";   
             }
             catch (Exception ex)
             {
@@ -697,7 +697,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 512, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 512; //for MCXSXEq...
-                lblExchMsg.Text = "MSE CASH".ToString();   
+                lblExchMsg.Text = "MSE CASH";   
             }
             catch (Exception ex)
             {
@@ -713,7 +713,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 4096, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 4096; //for MCXSXFao...
-                lblExchMsg.Text = "MSE DERIVATIVES".ToString();   
+                lblExchMsg.Text = "MSE DERIVATIVES";   
             }
             catch (Exception ex)
             {
@@ -730,7 +730,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 8192, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 8192; //for DSEEQ...
-                lblExchMsg.Text = "DSE".ToString();   
+                lblExchMsg.Text = "DSE";   
             }
             catch (Exception ex)
             {
@@ -750,7 +750,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 16384, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 16384; //for NMCEFUT...
-                lblExchMsg.Text = "BSECOMM".ToString();   
+                lblExchMsg.Text = "BSECOMM";   
             }
             catch (Exception ex)
             {
@@ -767,7 +767,7 @@ using System.IO;
                 dtExchMsgs = Reports.GetExchangeMessages(SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, 256, _intLastNoOfHours, 0);
                 FTReportGridUC1.BindReportGrid(dtExchMsgs);
                 this.ViewState["_intLastExchangeID"] = 256; //for NSELSpt...
-                lblExchMsg.Text = "NSEL".ToString();   
+                lblExchMsg.Text = "NSEL";   
             }
             catch (Exception ex)
             {
